@@ -88,13 +88,13 @@ public class CategoryAdd : MonoBehaviour
 		}
 	
 		// The array is sized by currentLimitNum rather than by the rows returned, and every slot
-		// is filled from imagename_list, which this method does not fill.
+		// is filled from all_texturename_list, filled above.
 		dataManager.image_array = new Texture[dataManager.currentLimitNum];
 		
 		for (int j = 0; j < dataManager.currentLimitNum; j++) {
 			// RSC.Get throws when the key was never loaded through RSC.Load, so the textures must
 			// be cached before this runs.
-			dataManager.image_array [j] = RSC.Get (dataManager.imagename_list [j]);
+			dataManager.image_array [j] = RSC.Get (all_texturename_list [j]);
 		}
 		
 		dataManager.listViewTest.StartListView ();

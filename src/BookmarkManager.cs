@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BookmarkManager : MonoBehaviour
+{
+	public void CheckBookmarkList ()
+	{
+	}
+}

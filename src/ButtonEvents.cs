@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ButtonEvents : MonoBehaviour
+{
+	public void OpenPage ()
+	{
+	}
+}
