@@ -20,7 +20,7 @@ public static class Game
 {
 	const float frameTime = 0.1f;
 	const string clicks = "clicks: all, minigame, puzzle, adventure, creation, survival, parkour, redstone, pvp, rollercoaster, select NAME, back, video, wait SECONDS, quit";
-	static Dictionary<string, Action> tabs;
+	static Dictionary<string, Action> buttons;
 	static DataManager dataManager;
 
 	/// <summary>
@@ -51,6 +51,7 @@ public static class Game
 		Child (page, "Sprite(Page_Banner)").AddComponent<UITexture> ();
 		dataManager.downloadBtn = Child (page, "Button(Download)", "[Download]");
 		dataManager.startMapBtn = Child (page, "Button(StartMap)", "[Start Map]");
+		bookmarkManager.bookmarkMark = Child (page, "Sprite(Bookmark)", "[Bookmarked]");
 		page.SetActive (false);
 		dataManager.listViewTest = new GameObject ("Grid(TextureList)").AddComponent<CTextureViewTest> ();
 		dataManager.noTouchArea = Child (null, "Panel(NoTouch)", "(no-touch area: the ad is loading)");
@@ -61,11 +62,11 @@ public static class Game
 		GameObject existingDB = new GameObject ("Text(ExistingDB)");
 		existingDB.AddComponent<ExistingDBScript> ().DebugText = existingDB.AddComponent<Text> ();
 
-		tabs = new Dictionary<string, Action> {
+		buttons = new Dictionary<string, Action> {
 			["all"] = categoryAdd.AllTagAdd, ["minigame"] = categoryAdd.MinigameTagAdd, ["puzzle"] = categoryAdd.PuzzleTagAdd,
 			["adventure"] = categoryAdd.AdventureTagAdd, ["creation"] = categoryAdd.CreationTagAdd, ["survival"] = categoryAdd.SurvivalTagAdd,
 			["parkour"] = categoryAdd.ParkourTagAdd, ["redstone"] = categoryAdd.RedstoneTagAdd, ["pvp"] = categoryAdd.PvPTagAdd,
-			["rollercoaster"] = categoryAdd.RollerCoasterTagAdd,
+			["rollercoaster"] = categoryAdd.RollerCoasterTagAdd, ["back"] = dataManager.OnClickBack,
 		};
 		PlayerLoop.Frame (0);
 	}
@@ -79,8 +80,8 @@ public static class Game
 		else if (words [0] == "wait")
 			for (int frames = (int)Math.Round (float.Parse (argument, CultureInfo.InvariantCulture) / frameTime); frames > 0; frames--)
 				PlayerLoop.Frame (frameTime);
-		else if (tabs.TryGetValue (words [0], out Action tab))
-			tab ();
+		else if (buttons.TryGetValue (words [0], out Action button))
+			button ();
 		else
 			Console.WriteLine (clicks);
 	}

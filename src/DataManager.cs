@@ -65,5 +65,13 @@ public class DataManager : MonoBehaviour
 
 	public void MobFoxInit ()
 	{
+		MobFox.init ();
+	}
+
+	// The page's back button.
+	public void OnClickBack ()
+	{
+		if (BackToPage != null)
+			BackToPage ();
 	}
 }

@@ -166,6 +166,7 @@ public class ServerInfo : MonoBehaviour
 		{
 			if(_name == dataManager.servername_list[i])
 			{
+				_txr.mainTexture = dataManager.image_array[i];
 			}
 		}
 	}
