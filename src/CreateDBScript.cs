@@ -18,6 +18,9 @@ public class CreateDBScript : MonoBehaviour
  
     private void StartSync()
     {
+        var ds = new DataService("tempDatabase.db");
+        ds.CreateDB();
+        ToConsole(ds.GetPersons());
     }
  
     private void ToConsole(IEnumerable<Person> people)

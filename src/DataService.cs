@@ -80,4 +80,9 @@ public class DataService
 		// The table query is lazy, so the database is read only when the result is enumerated.
 		return _connection.Table<DataList>();
 	}
+
+	public IEnumerable<Person> GetPersons()
+	{
+		return _connection.Table<Person>();
+	}
 }

@@ -13,6 +13,8 @@ public class ExistingDBScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        var ds = new DataService("existing.db");
+        ToConsole(ds.GetPersons());
     }
     private void ToConsole(IEnumerable<Person> people)
     {

@@ -10,4 +10,9 @@ public class Person
 	public string Name { get; set; }
 	public string Surname { get; set; }
 	public int Age { get; set; }
+
+	public override string ToString ()
+	{
+		return string.Format ("[Person: Id={0}, Name={1}, Surname={2}, Age={3}]", Id, Name, Surname, Age);
+	}
 }
