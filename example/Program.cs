@@ -57,6 +57,8 @@ public static class Game
 		dataManager.noTouchArea = Child (null, "Panel(NoTouch)", "(no-touch area: the ad is loading)");
 		dataManager.noTouchArea.SetActive (false);
 
+		new GameObject ("VungleSupportMgr").AddComponent<VungleSupportMgr> ();
+		new GameObject ("Rotator").AddComponent<ActRotatorExample> ();
 		GameObject createDB = new GameObject ("Text(CreateDB)");
 		createDB.AddComponent<CreateDBScript> ().DebugText = createDB.AddComponent<Text> ();
 		GameObject existingDB = new GameObject ("Text(ExistingDB)");
@@ -67,6 +69,7 @@ public static class Game
 			["adventure"] = categoryAdd.AdventureTagAdd, ["creation"] = categoryAdd.CreationTagAdd, ["survival"] = categoryAdd.SurvivalTagAdd,
 			["parkour"] = categoryAdd.ParkourTagAdd, ["redstone"] = categoryAdd.RedstoneTagAdd, ["pvp"] = categoryAdd.PvPTagAdd,
 			["rollercoaster"] = categoryAdd.RollerCoasterTagAdd, ["back"] = dataManager.OnClickBack,
+			["video"] = () => VungleSupportMgr.GetInstance.ShowVideoVangle (),
 		};
 		PlayerLoop.Frame (0);
 	}
@@ -108,6 +111,8 @@ public static class Game
 		Texture texture = g.GetComponent<UITexture> ()?.mainTexture;
 		if (texture != null)
 			screen.AppendLine (indent + "[texture " + texture.name + "]");
+		if (g.GetComponent<ActRotatorExample> () != null)
+			screen.AppendLine (indent + g.name + ": Y angle " + shown.eulerAngles.y.ToString ("0.##", CultureInfo.InvariantCulture));
 		string text = g.GetComponent<Text> ()?.text;
 		if (!string.IsNullOrEmpty (text))
 			screen.AppendLine (indent + g.name + ":" + text.Replace (Environment.NewLine, Environment.NewLine + indent + "  "));

@@ -33,6 +33,8 @@ public class VungleSupportMgr : MonoBehaviour {
 
 		// The empty Android ID is passed through as it stands.
 		Vungle.init (Android_String, IOS_String, "");
+		Vungle.adStartEvent += onAdStartEvent;
+		Vungle.adEndEvent += onAdEndEvent;
 
 	}
 
