@@ -80,8 +80,8 @@ public static class Game
 		string argument = words.Length > 1 ? words [1].Trim () : "";
 		if (words [0] == "select")
 			Select (argument);
-		else if (words [0] == "wait")
-			for (int frames = (int)Math.Round (float.Parse (argument, CultureInfo.InvariantCulture) / frameTime); frames > 0; frames--)
+		else if (words [0] == "wait" && float.TryParse (argument, CultureInfo.InvariantCulture, out float seconds))
+			for (int frames = (int)Math.Round (seconds / frameTime); frames > 0; frames--)
 				PlayerLoop.Frame (frameTime);
 		else if (buttons.TryGetValue (words [0], out Action button))
 			button ();
