@@ -87,11 +87,11 @@ public class CategoryAdd : MonoBehaviour
 			all_texturename_list.Add (row ["ZOBJECTID"].ToString () + "1");
 		}
 	
-		// The array is sized by currentLimitNum rather than by the rows returned, and every slot
-		// is filled from all_texturename_list, filled above.
+		// The array is sized by currentLimitNum rather than by the rows returned; a slot is filled
+		// for each entry of all_texturename_list, filled above.
 		dataManager.image_array = new Texture[dataManager.currentLimitNum];
 		
-		for (int j = 0; j < dataManager.currentLimitNum; j++) {
+		for (int j = 0; j < all_texturename_list.Count; j++) {
 			// RSC.Get throws when the key was never loaded through RSC.Load, so the textures must
 			// be cached before this runs.
 			dataManager.image_array [j] = RSC.Get (all_texturename_list [j]);
@@ -108,7 +108,7 @@ public class CategoryAdd : MonoBehaviour
 	{
 		all_texturename_list.Clear ();
 
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.imagename_list.Count; index++) {
 			all_texturename_list.Add (dataManager.imagename_list [index]);
 		}
 	}
@@ -123,9 +123,9 @@ public class CategoryAdd : MonoBehaviour
 		minigame_tag_list.Clear ();
 		minigame_texturename_list.Clear ();
 		
-		// This loop reads indexes up to currentLimitNum, so type_list, servername_list and
-		// imagename_list must each hold at least that many items.
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		// type_list, servername_list and imagename_list each hold one entry for each of the first
+		// currentLimitNum maps, so one index refers to the same map in each of them.
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			if (dataManager.type_list [index] == "[Minigame]") {
 				minigame_tag_list.Add (dataManager.servername_list [index]);
 				minigame_texturename_list.Add (dataManager.imagename_list [index]);
@@ -140,7 +140,7 @@ public class CategoryAdd : MonoBehaviour
 		puzzle_tag_list.Clear ();
 		puzzle_texturename_list.Clear ();
 		
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			if (dataManager.type_list [index] == "[Puzzle]") {
 				puzzle_tag_list.Add (dataManager.servername_list [index]);
 				puzzle_texturename_list.Add (dataManager.imagename_list [index]);
@@ -155,7 +155,7 @@ public class CategoryAdd : MonoBehaviour
 		adventure_tag_list.Clear ();
 		adventure_texturename_list.Clear ();
 		
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			if (dataManager.type_list [index] == "[Adventure]") {
 				adventure_tag_list.Add (dataManager.servername_list [index]);
 				adventure_texturename_list.Add (dataManager.imagename_list [index]);
@@ -170,7 +170,7 @@ public class CategoryAdd : MonoBehaviour
 		creation_tag_list.Clear ();
 		creation_texturename_list.Clear ();
 		
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			if (dataManager.type_list [index] == "[Creation]") {
 				creation_tag_list.Add (dataManager.servername_list [index]);
 				creation_texturename_list.Add (dataManager.imagename_list [index]);
@@ -185,7 +185,7 @@ public class CategoryAdd : MonoBehaviour
 		survival_tag_list.Clear ();
 		survival_texturename_list.Clear ();
 		
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			if (dataManager.type_list [index] == "[Survival]") {
 				survival_tag_list.Add (dataManager.servername_list [index]);
 				survival_texturename_list.Add (dataManager.imagename_list [index]);
@@ -200,7 +200,7 @@ public class CategoryAdd : MonoBehaviour
 		parkour_tag_list.Clear ();
 		parkour_texturename_list.Clear ();
 		
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			if (dataManager.type_list [index] == "[Parkour]") {
 				parkour_tag_list.Add (dataManager.servername_list [index]);
 				parkour_texturename_list.Add (dataManager.imagename_list [index]);
@@ -215,7 +215,7 @@ public class CategoryAdd : MonoBehaviour
 		redstone_tag_list.Clear ();
 		redstone_texturename_list.Clear ();
 		
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			if (dataManager.type_list [index] == "[Redstone]") {
 				redstone_tag_list.Add (dataManager.servername_list [index]);
 				redstone_texturename_list.Add (dataManager.imagename_list [index]);
@@ -230,7 +230,7 @@ public class CategoryAdd : MonoBehaviour
 		pvp_tag_list.Clear ();
 		pvp_texturename_list.Clear ();
 
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			if (dataManager.type_list [index] == "[PvP]") {
 				pvp_tag_list.Add (dataManager.servername_list [index]);
 				pvp_texturename_list.Add (dataManager.imagename_list [index]);
@@ -245,7 +245,7 @@ public class CategoryAdd : MonoBehaviour
 		rollercoaster_tag_list.Clear ();
 		rollercoaster_texturename_list.Clear ();
 
-		for (int index = 0; index < dataManager.currentLimitNum; index++) {
+		for (int index = 0; index < dataManager.type_list.Count; index++) {
 			// The brackets enclose the space as well, so the category must be exactly "[Roller
 			// Coaster]".
 			if (dataManager.type_list [index] == "[Roller Coaster]") {

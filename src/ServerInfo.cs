@@ -54,7 +54,7 @@ public class ServerInfo : MonoBehaviour
 
 		// Only the first currentLimitNum entries are searched; if no name matches,
 		// selectObjectname keeps the value from the previous selection.
-		for (int i =0; i<dataManager.currentLimitNum;i++)
+		for (int i =0; i<dataManager.currentname_list.Count;i++)
 		{
 			if(dataManager.selectCurrent == dataManager.currentname_list[i])
 				dataManager.selectObjectname = dataManager.objectId_list[i];
@@ -162,7 +162,7 @@ public class ServerInfo : MonoBehaviour
 		// Clears the texture first, so a banner from the previous server never stays on screen.
 		_txr.mainTexture = null;
 
-		for (int i =0; i<dataManager.limitNum;i++)
+		for (int i =0; i<dataManager.limitNum && i<dataManager.servername_list.Count;i++)
 		{
 			if(_name == dataManager.servername_list[i])
 			{

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -20,14 +19,22 @@ public class MapListTests
 	[Fact]
 	public void StartKeepsTheCopyAlreadyOnTheDevice ()
 	{
-		string persistentDataPath = Directory.CreateTempSubdirectory ("maps-test").FullName;
-		File.Copy (Path.Combine (AppContext.BaseDirectory, "Resources/MapData.db.bytes"), persistentDataPath + "/MapData.db");
-		using (SQLite.SQLiteConnection copy = new SQLite.SQLiteConnection (persistentDataPath + "/MapData.db"))
-			copy.Execute ("update ZMAPDATA set ZMAP_TITLE = ? where ZOBJECTID = ?", "Kept_Copy", 101);
-
-		Game.Load (persistentDataPath);
+		Setup.StartOnCopy ("update ZMAPDATA set ZMAP_TITLE = ? where ZOBJECTID = ?", "Kept_Copy", 101);
 
 		Assert.StartsWith ("  All\n  [texture 1011]\n    Kept Copy\n", Game.Screen ());
+	}
+
+	[Fact]
+	public void TabsAndPageWorkWithFewerMapsThanTheLimit ()
+	{
+		Setup.StartOnCopy ("delete from ZMAPDATA where ZOBJECTID > ?", 103);
+
+		Game.Click ("minigame");
+		Game.Click ("all");
+		Game.Click ("select Dragon Valley");
+
+		Assert.Contains ("  Minigame\n  [texture 1011]\n    Sky Block Race\n  Puzzle\n", Game.Screen ());
+		Assert.Equal ("1031", Setup.Find<UITexture> ("Sprite(Page_Banner)").mainTexture.name);
 	}
 
 	[Fact]

@@ -15,5 +15,15 @@ static class Setup
 		return persistentDataPath;
 	}
 
+	// Starts the app on a persistentDataPath that already holds a copy of the bundled map database, changed by this SQL.
+	public static void StartOnCopy (string sql, params object[] args)
+	{
+		string persistentDataPath = Directory.CreateTempSubdirectory ("maps-test").FullName;
+		File.Copy (Path.Combine (System.AppContext.BaseDirectory, "Resources/MapData.db.bytes"), persistentDataPath + "/MapData.db");
+		using (SQLite.SQLiteConnection copy = new SQLite.SQLiteConnection (persistentDataPath + "/MapData.db"))
+			copy.Execute (sql, args);
+		Game.Load (persistentDataPath);
+	}
+
 	public static T Find<T> (string name) => GameObject.Find (name).GetComponent<T> ();
 }
