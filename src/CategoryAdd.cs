@@ -55,10 +55,10 @@ public class CategoryAdd : MonoBehaviour
 		if (!File.Exists (filepath)) {
 			// Resources.Load takes the name without the asset's own extension, so the bundled
 			// asset is expected to keep ".db" as part of its name.
-			TextAsset foe = (TextAsset)Resources.Load (dataManager.dbName + ".db");
-			File.WriteAllBytes (filepath, foe.bytes);
+			TextAsset textAsset = (TextAsset)Resources.Load (dataManager.dbName + ".db");
+			File.WriteAllBytes (filepath, textAsset.bytes);
 			
-			foe = null;
+			textAsset = null;
 		}
 		
 		string conn = filepath;
