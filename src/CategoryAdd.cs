@@ -61,9 +61,8 @@ public class CategoryAdd : MonoBehaviour
 			textAsset = null;
 		}
 		
-		string conn = filepath;
 		SqliteDatabase sqlDB = new SqliteDatabase ();
-		sqlDB.Open (conn);
+		sqlDB.Open (filepath);
 		
 		// Only the first currentLimitNum rows are read; with fewer rows in the table, the lists
 		// below end up shorter than currentLimitNum.

@@ -36,11 +36,10 @@ public class DataService
 			Debug.Log("Database written");
 		}
 		       
-		var filepath = dbPath;
 		#endregion
 		//Creation of data connection using the SQLite class 
-		_connection = new SQLiteConnection(filepath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, false);
-		Debug.Log("Final PATH: " + filepath);
+		_connection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, false);
+		Debug.Log("Final PATH: " + dbPath);
 	}
  
 	//Method for try connection and console message.

@@ -149,7 +149,7 @@ public class ServerInfo : MonoBehaviour
 		if(File.Exists(Application.persistentDataPath + "/" + _name))
 		{
 			saveLoadManager.LoadTextureFromFile(_name);
-			pageTexture.mainTexture = (Texture)saveLoadManager.loaded_texture;
+			pageTexture.mainTexture = saveLoadManager.loaded_texture;
 		}
 		else
 		{
