@@ -82,7 +82,7 @@ public class CategoryAdd : MonoBehaviour
 			dataManager.servername_list.Add (row ["ZMAP_TITLE"].ToString ().Replace ("_", " "));
 			dataManager.type_list.Add (row ["ZCATEGORY"].ToString ());
 			
-			// The thumbnail key is the object id followed by "1", so an id of 42 becomes "42".
+			// The thumbnail key is the object id followed by "1", so an id of 42 becomes "421".
 			all_texturename_list.Add (row ["ZOBJECTID"].ToString () + "1");
 		}
 	
